@@ -95,8 +95,8 @@ namespace Norsafen.DeviceEmulator
 		}
 
 		/// <summary>
-		/// Messages come in on the main pipe. Only two types are acted on; any other type is logged
-		/// and ignored.
+		/// Messages come in on the main pipe. LAST_USER_MESSAGE, REINITIALIZE_EMULATOR and
+		/// MSG_CLOSED are acted on; any other type is logged and ignored.
 		/// </summary>
 		private void pipe_NamedPipeMessageReceivedHandler(string message)
 		{
@@ -122,6 +122,11 @@ namespace Norsafen.DeviceEmulator
 					// closes.
 					Thread thread = new Thread(new ThreadStart(this.RestartPipe));
 					thread.Start();
+				}
+				else if (msg.messageType.Equals(BasePipeMessage.PipeMessageType.MSG_CLOSED))
+				{
+					// The SDK went away, so the device is disconnected on the UI thread.
+					this.BeginInvoke(disconnectDelegate);
 				}
 			}
 			catch (InvalidOperationException e)
@@ -409,6 +414,7 @@ namespace Norsafen.DeviceEmulator
 		{
 			ClosePipe();
 			createConnectionPipe();
+			this.BeginInvoke(reconfigureUIForDeviceDelegate);
 		}
 
         private void emulateButton_Click(object sender, EventArgs e)

@@ -301,7 +301,7 @@ namespace Norsafen.DeviceEmulator.Savi700
             }
             else if (msg.Equals("SoftPhonePressed"))
             {
-                SendNotification("VolumeDownHeld", null);
+                SendNotification("SoftPhonePressed", null);
             }
             else if (msg.Equals("VoipTalkHeld"))
             {
@@ -516,6 +516,50 @@ namespace Norsafen.DeviceEmulator.Savi700
         {
             // Nothing to do here.
         }        
+
+        public override void PowerDown()
+        {
+            // Nothing to do here: the Savi 700 has no power button.
+        }
+
+        public override string getHeadsetType()
+        {
+            return "Unknown";
+        }
+
+        protected override void HandleHostQuery(DevicePipeMessage hostMessage)
+        {
+            LogWriter.Debug("Emulator device pipe query received message: " + hostMessage.selector + " value:" + hostMessage.value + " id:" + hostMessage.messageId);
+            if (getBooleanState("InRange") == false)
+            {
+                LogWriter.Warn("Device out of range. Host command failed: " + hostMessage.selector + ":" + hostMessage.value);
+                SendHostQueryResponse("NotInRange", "" + true, hostMessage.messageId);
+            }
+            else if (hostMessage.selector.Equals("Mute"))
+            {
+                SendHostQueryResponse("Mute", "" + getBooleanState("Mute"), hostMessage.messageId);
+            }
+            else if (hostMessage.selector.Equals("Audio"))
+            {
+                SendHostQueryResponse("Audio", "" + getBooleanState("Audio"), hostMessage.messageId);
+            }
+            else if (hostMessage.selector.Equals("Version"))
+            {
+                SendHostQueryResponse("Version", "" + getVersionNumber(hostMessage.value), hostMessage.messageId);
+            }
+            else if (hostMessage.selector.Equals("IsSupported"))
+            {
+                SendHostQueryResponse("IsSupported", "" + isSupportedFeature(hostMessage.value), hostMessage.messageId);
+            }
+            else if (hostMessage.selector.Equals("HeadsetType"))
+            {
+                SendHostQueryResponse("HeadsetType", getHeadsetType(), hostMessage.messageId);
+            }
+            else
+            {
+                LogWriter.Error("Emulator unhandled host query command: " + hostMessage.selector);
+            }
+        }
 
         /// <summary>
         /// Listed commands are shown in every view first and then answered here. Any other selector

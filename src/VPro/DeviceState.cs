@@ -1,5 +1,4 @@
 using System;
-using Norsafen.UC.DeviceProxy.Interfaces;
 using Norsafen.Utility;
 
 

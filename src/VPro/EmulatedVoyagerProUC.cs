@@ -6,7 +6,6 @@ using System.IO;
 using Norsafen.Utility;
 using System.Text;
 
-using Norsafen.DeviceEmulator.BaseApp;
 
 namespace Norsafen.DeviceEmulator.VPro
 {
