@@ -52,6 +52,8 @@ namespace Norsafen.DeviceEmulator.Tests
                 thread.IsBackground = true;
                 thread.Start();
                 Window.WaitFor(() => Application.OpenForms.OfType<EmulatorForm>().Any(f => f.IsHandleCreated && f.Visible));
+                // Lets the window finish showing itself before a step is taken.
+                Thread.Sleep(500);
             }
 
             public string Run(string type, string method)

@@ -21,6 +21,11 @@ namespace Norsafen.DeviceEmulator.Tests
             endPoint = new NamedPipeStreamEndPoint(pipeName, pipeName == ConnectionPipe ? NamedPipeStreamEndPoint.PipeEnd.server : NamedPipeStreamEndPoint.PipeEnd.Client);
             endPoint.NamedPipeMessageReceivedHandler += received.Add;
             endPoint.Start();
+            WaitConnected();
+        }
+
+        public void WaitConnected()
+        {
             Window.WaitFor(endPoint.IsConnected);
         }
 

@@ -117,7 +117,10 @@ namespace Norsafen.DeviceEmulator.Tests
         {
             Form dialog = Dialog();
             Later(() => Controls(dialog).OfType<Button>().First(b => b.Text == button).PerformClick());
-            WaitFor(() => OpenDialog() == null);
+            // Once the dialog's loop has ended, the step that opened it runs on to its end first.
+            WaitFor(() => !dialog.Modal);
+            Thread.Sleep(200);
+            Ui(() => 0);
         }
 
         public static IEnumerable<Control> Controls(Control parent)

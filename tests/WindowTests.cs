@@ -185,7 +185,7 @@ namespace Norsafen.DeviceEmulator.Tests
             w.Click("connectButton");
             w.Emulate("Mute");
             w.LogMenu("selectAllToolStripMenuItem");
-            Assert.Equal(2, w.Ui(() => w.Control<DataGridView>("logDataGridView").SelectedRows.Count));
+            Window.WaitFor(() => w.Ui(() => w.Control<DataGridView>("logDataGridView").SelectedRows.Count) == 2);
             w.LogMenu("copyToolStripMenuItem");
             Assert.Contains("Mute\tOn\tDevice", w.Ui(() => Clipboard.GetText()));
             w.LogMenu("clearToolStripMenuItem");

@@ -67,10 +67,6 @@ namespace Norsafen.Utility
                 }
                 catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is InvalidOperationException)
                 {
-                    if (!closed && !connected)
-                    {
-                        Thread.Sleep(500);
-                    }
                 }
                 finally
                 {
@@ -91,6 +87,11 @@ namespace Norsafen.Utility
                     BasePipeMessage message = new BasePipeMessage();
                     message.messageType = BasePipeMessage.PipeMessageType.MSG_CLOSED;
                     Deliver(BasePipeMessage.toXml(message, typeof(BasePipeMessage)));
+                }
+                if (!closed && (pipeEnd == PipeEnd.Client || !connected))
+                {
+                    // Gives a server end that went away the time to go whole before trying again.
+                    Thread.Sleep(500);
                 }
             }
         }
