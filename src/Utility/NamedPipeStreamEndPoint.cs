@@ -90,7 +90,7 @@ namespace Norsafen.Utility
                 }
                 if (!closed && (pipeEnd == PipeEnd.Client || !connected))
                 {
-                    // Gives a server end that went away the time to go whole before trying again.
+                    // Gives a server end that went away time to close fully before trying again.
                     Thread.Sleep(500);
                 }
             }
