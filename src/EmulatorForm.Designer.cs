@@ -172,6 +172,7 @@ namespace Norsafen.DeviceEmulator
 			this.splitContainer.SplitterDistance = 378;
 			this.splitContainer.SplitterWidth = 5;
 			this.splitContainer.TabIndex = 5;
+			this.splitContainer.SplitterMoved += new System.Windows.Forms.SplitterEventHandler(this.splitContainer_SplitterMoved);
 			// 
 			// userPanel
 			// 
