@@ -142,11 +142,16 @@ namespace Norsafen.DeviceEmulator
 
 
         /// <summary>
-        /// Fires on a timer thread, not the UI thread, and sets the cell styles directly. If the
-        /// grid was cleared after a row was queued, the stored index may no longer exist.
+        /// Fires on a timer thread and hands itself to the UI thread, where the cell styles are
+        /// set and where clearStatusView empties the queue together with the rows.
         /// </summary>
         private void OnTimedColorChangeEvent(object source, ElapsedEventArgs e)
         {
+            if (statusGridDataView.InvokeRequired)
+            {
+                statusGridDataView.BeginInvoke(new ElapsedEventHandler(OnTimedColorChangeEvent), new object[] { source, e });
+                return;
+            }
             lock (this)
             {
                 while (currentRowQueue.Count != 0)

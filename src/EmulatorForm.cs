@@ -117,11 +117,10 @@ namespace Norsafen.DeviceEmulator
 				}
 				else if (msg.messageType.Equals(BasePipeMessage.PipeMessageType.REINITIALIZE_EMULATOR))
 				{
-					// The restart runs on its own thread instead of inside this handler, because
-					// this handler is called by the same endpoint that ClosePipe unsubscribes and
-					// closes.
-					Thread thread = new Thread(new ThreadStart(this.RestartPipe));
-					thread.Start();
+					// The restart is queued on the UI thread instead of running inside this handler,
+					// because this handler is called by the same endpoint that ClosePipe unsubscribes
+					// and closes, and the UI thread also closes and replaces mainPipeEndPoint.
+					this.BeginInvoke(new MethodInvoker(this.RestartPipe));
 				}
 				else if (msg.messageType.Equals(BasePipeMessage.PipeMessageType.MSG_CLOSED))
 				{
@@ -564,7 +563,14 @@ namespace Norsafen.DeviceEmulator
 
 			// The image and button text follow deviceIsConnected, so it must already hold the new
 			// state.
+			Image replacedImage = connectPictureBox.Image;
 			connectPictureBox.Image = (deviceIsConnected ? connectImage : disconnectImage);
+			// The image not shown and the one replaced are disposed, so each call keeps one bitmap.
+			(deviceIsConnected ? disconnectImage : connectImage).Dispose();
+			if (replacedImage != null)
+			{
+				replacedImage.Dispose();
+			}
 			connectButton.Text = (deviceIsConnected ? "Disconnect" : "Connect");
 
 			if (enableConnectionButton)

@@ -145,16 +145,15 @@ namespace Norsafen.DeviceEmulator
 
         public override bool HoldCall()
         {
-            // The held state is created with an empty ID, so answering from hold yields an OnCall
-            // state whose ID is empty.
-            this.callStateChanged(new CallStateOnHold(this.device, this.callStateChanged, ""));
+            // The held state keeps this call's ID, so answering from hold resumes the same call.
+            this.callStateChanged(new CallStateOnHold(this.device, this.callStateChanged, callID));
             return true;
         }
 
         public override bool EndCall()
         {
-            // Only a non-empty ID is kept for redial. A call resumed from hold carries an empty
-            // ID, so ending it leaves the previous redial number in place.
+            // Only a non-empty ID is kept for redial. A call resumed from hold keeps its ID, so
+            // ending it records that number.
             if (callID.Length > 0)
                 lastCallID = callID;
             // The Idle state keeps the ended call's ID, but Idle's own commands never read it.
@@ -212,7 +211,7 @@ namespace Norsafen.DeviceEmulator
 
         public override bool HoldCall()
         {
-            this.callStateChanged(new CallStateOnHold(this.device, this.callStateChanged, ""));
+            this.callStateChanged(new CallStateOnHold(this.device, this.callStateChanged, this.callID));
             return true;
         }
 
@@ -321,8 +320,7 @@ namespace Norsafen.DeviceEmulator
 
         public override bool AnswerCall()
         {
-            // Resumes with this state's ID. When hold was entered from OnCall or Outgoing, that ID
-            // is empty.
+            // Resumes with this state's ID, the ID of the call that was held.
             this.callStateChanged(new CallStateOnCall(this.device, this.callStateChanged, this.callID));
             return true;
         }

@@ -36,9 +36,11 @@ namespace Norsafen.DeviceEmulator.Tests
             ICallState onCall = current;
             Assert.False(onCall.AnswerCall() || onCall.MakeCall("555-0100") || onCall.RedialCall());
             Assert.True(onCall.HoldCall());
-            Assert.Equal(new[] { "OnHold", "" }, new[] { current.ToString(), current.CallID });
+            Assert.Equal(new[] { "OnHold", "1-555-010-0000" }, new[] { current.ToString(), current.CallID });
             Assert.True(current.OutgoingCall());
             Assert.Equal("Outgoing", current.ToString());
+            Assert.True(current.HoldCall() && current.AnswerCall());
+            Assert.Equal(new[] { "OnCall", "1-555-010-0000" }, new[] { current.ToString(), current.CallID });
             Assert.True(current.EndCall());
             Assert.Equal("Idle", current.ToString());
         }
@@ -118,7 +120,7 @@ namespace Norsafen.DeviceEmulator.Tests
         }
 
         [Fact]
-        public void A_Savi_700_answers_the_oldest_ringing_line_first()
+        public void A_Savi_700_answers_the_oldest_ringing_line_first_and_no_ended_one()
         {
             using (EmulatedSavi700 device = new EmulatedSavi700())
             {
@@ -133,6 +135,14 @@ namespace Norsafen.DeviceEmulator.Tests
                 device.handleDeviceAction("Talk");
                 Assert.Equal("Idle", device.getStringState("VOIPPhone"));
                 Assert.True(device.getBooleanState("Ringing"));
+
+                // A line that ended while ringing, out of range or by its own end, is not answered.
+                device.handleDeviceAction("RangeChange");
+                device.handleDeviceAction("RangeChange");
+                device.handleDeviceAction("VOIPCallIncoming");
+                device.handleDeviceAction("VOIPCallEnded");
+                device.handleDeviceAction("Talk");
+                Assert.Equal(new[] { "Idle", "Idle" }, new[] { device.getStringState("VOIPPhone"), device.getStringState("MobilePhone") });
             }
         }
 

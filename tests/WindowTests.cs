@@ -105,6 +105,8 @@ namespace Norsafen.DeviceEmulator.Tests
             DataGridView states = w.Control<DataGridView>("stateDataGridView");
             Func<Color> muteColour = () => w.Ui(() => states.Rows.Cast<DataGridViewRow>().Single(r => "Mute".Equals(r.Cells[0].Value)).Cells[1].Style.BackColor);
             Assert.Equal(Color.SpringGreen, muteColour());
+            // The highlight is reset on the window's thread, so not while that thread is busy.
+            Assert.Equal(Color.SpringGreen, w.Ui(() => { System.Threading.Thread.Sleep(2500); return muteColour(); }));
             Window.WaitFor(() => muteColour() == Color.White);
 
             w.Emulate("MobileInComing");

@@ -93,10 +93,12 @@ namespace Norsafen.DeviceEmulator.Savi700
             string resName = String.Format("{0}.{1}", "Norsafen.DeviceEmulator", "Savi700.Resources.Savi700Actions.xml");
 
             System.IO.Stream xmlDescStream = thisExe.GetManifestResourceStream(resName);
-            StreamReader reader = new System.IO.StreamReader(xmlDescStream);
-            string actionsXml = reader.ReadToEnd();
+            using (StreamReader reader = new System.IO.StreamReader(xmlDescStream))
+            {
+                string actionsXml = reader.ReadToEnd();
 
-            return actionsXml;
+                return actionsXml;
+            }
         }
 
         public override string getStatesXml()
@@ -371,11 +373,12 @@ namespace Norsafen.DeviceEmulator.Savi700
             }
             else if (msg.Equals("MobileCallEnded"))
             {                
+                // Ending a call also takes the line off the ringing queue, so a call ended while
+                // ringing is never answered later by Talk. The queue holds the line's state before
+                // EndCall replaces it.
+                RemoveFromQueue(ringingQueue, mobileCallState);
                 if (mobileCallState.EndCall())
                 {
-                    // Ending a call also takes the line off the ringing queue, so a call ended
-                    // while ringing is never answered later by Talk.
-                    RemoveFromQueue(ringingQueue, mobileCallState);
                     currentCallState = mobileCallState;
                     // This is always true, because currentCallState was set on the line just
                     // above.
@@ -405,9 +408,9 @@ namespace Norsafen.DeviceEmulator.Savi700
             }
             else if (msg.Equals("PSTNCallEnded"))
             {                
+                RemoveFromQueue(ringingQueue, pstnCallState);
                 if(pstnCallState.EndCall())
                 {
-                    RemoveFromQueue(ringingQueue, pstnCallState);
                     currentCallState = pstnCallState;
                     if (currentCallState.Equals(pstnCallState))
                     {
@@ -434,9 +437,9 @@ namespace Norsafen.DeviceEmulator.Savi700
             }
             else if (msg.Equals("VOIPCallEnded"))
             {
+                RemoveFromQueue(ringingQueue, voipCallState);
                 if (voipCallState.EndCall())
                 {
-                    RemoveFromQueue(ringingQueue, voipCallState);
                     currentCallState = voipCallState;
                     if (currentCallState.Equals(voipCallState))
                     {
@@ -700,9 +703,11 @@ namespace Norsafen.DeviceEmulator.Savi700
             }                                                                           
             else if (headsetState is DeviceStateOutOfRange)
             {                
-                // Leaving range ends the mobile and VoIP calls. The desk-phone call is left as it
-                // is.
+                // Leaving range ends the mobile and VoIP calls and takes them off the ringing queue.
+                // The desk-phone call is left as it is.
+                RemoveFromQueue(ringingQueue, mobileCallState);
                 mobileCallState.EndCall();               
+                RemoveFromQueue(ringingQueue, voipCallState);
                 voipCallState.EndCall();
 
                 // If not going idle or reconnecting disallow any thing other than power and range change action.

@@ -719,8 +719,10 @@ namespace Norsafen.DeviceEmulator.VPro
 
             // If the resource is missing, the stream is null and the StreamReader constructor
             // throws ArgumentNullException.
-            StreamReader sr = new StreamReader(stream);
-            return sr.ReadToEnd();
+            using (StreamReader sr = new StreamReader(stream))
+            {
+                return sr.ReadToEnd();
+            }
         }
         public override String getStatesXml()
         {
