@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Diagnostics;
 using System.Windows.Forms;
 using System.Text;
-using System.Threading;
 using System.Reflection;
 using System.Xml.Serialization;
 using Norsafen.Utility;
