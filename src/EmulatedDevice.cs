@@ -299,7 +299,7 @@ namespace Norsafen.DeviceEmulator
             ClosePipe();
             DevicePipeMessage message = new DevicePipeMessage();
             message.selector = "Disconnected";
-            message.value = getProductName().Replace("<emulated>", ""); ;   // strip off label
+            message.value = getProductName().Replace("<emulated>", "");   // strip off label
             updateViews(message);
         }
 
@@ -352,7 +352,7 @@ namespace Norsafen.DeviceEmulator
         public int getIntegerState(string query)
         {
             // This always returns 0 whatever the query.
-            return (int)0; // does not apply
+            return 0; // does not apply
         }
 
         protected void updateViews()

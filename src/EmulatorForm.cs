@@ -552,12 +552,10 @@ namespace Norsafen.DeviceEmulator
 			//connect images
 			Assembly Asm = Assembly.GetEntryAssembly();
 
-			string disconnectDefaultNamespace = string.Format("{0}", "Norsafen.DeviceEmulator");
-			string disconnectImageNameQualifier = string.Format("{0}.{1}", disconnectDefaultNamespace, "Resources.disconnect_icon2.png");
+			string disconnectImageNameQualifier = string.Format("{0}.{1}", "Norsafen.DeviceEmulator", "Resources.disconnect_icon2.png");
 			Bitmap disconnectImage = new Bitmap(Asm.GetManifestResourceStream(disconnectImageNameQualifier));
 
-			string connectDefaultNamespace = string.Format("{0}", "Norsafen.DeviceEmulator");
-			string connectImageNameQualifier = string.Format("{0}.{1}", connectDefaultNamespace, "Resources.connect_icon2.png");
+			string connectImageNameQualifier = string.Format("{0}.{1}", "Norsafen.DeviceEmulator", "Resources.connect_icon2.png");
 			Bitmap connectImage = new Bitmap(Asm.GetManifestResourceStream(connectImageNameQualifier));
 
 			// The image and button text follow deviceIsConnected, so it must already hold the new
@@ -572,14 +570,7 @@ namespace Norsafen.DeviceEmulator
 			}
 			connectButton.Text = (deviceIsConnected ? "Disconnect" : "Connect");
 
-			if (enableConnectionButton)
-			{
-				connectButton.Enabled = enableConnectionButton;
-			}
-			else if (!enableConnectionButton)
-			{
-				connectButton.Enabled = enableConnectionButton;
-			}
+			connectButton.Enabled = enableConnectionButton;
 		}
 
 		private void EmulatorForm_FormClosed(object sender, FormClosedEventArgs e)
@@ -622,7 +613,6 @@ namespace Norsafen.DeviceEmulator
       // A RowIndex of -1 is the column header row.
       if (e.RowIndex >= 0)
 			{
-				string s = (string)actionsDataGridView.Rows[e.RowIndex].Cells[0].Value;
 				// Only rows with no Tag are actions that can be emulated. Tagged rows are group
 				// headers.
 				if (actionsDataGridView.Rows[e.RowIndex].Tag == null)
@@ -641,12 +631,9 @@ namespace Norsafen.DeviceEmulator
 
 		private void aboutDeviceLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
-			StringBuilder descBuilder = new StringBuilder();
 			// The link is visible only when the selected name matched a device, which is also when
 			// modelInWaiting was set.
-			descBuilder.Append(this.modelInWaiting.getDeviceDescription());
-			string descText = descBuilder.ToString();
-			AboutDeviceDialog.ShowBox(this, descText);
+			AboutDeviceDialog.ShowBox(this, this.modelInWaiting.getDeviceDescription());
 		}
 
 		private void actionsDataGridView_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)

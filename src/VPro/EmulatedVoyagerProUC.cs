@@ -80,7 +80,7 @@ namespace Norsafen.DeviceEmulator.VPro
             if (state is CallStateOutgoingCall)
             {
                 // Call goes directly to connected.
-                ((CallStateOutgoingCall)state).AnswerCall();
+                state.AnswerCall();
             }
         }
         public override void VoipPhoneCallStateChangeCallback(ICallState state)
@@ -90,7 +90,7 @@ namespace Norsafen.DeviceEmulator.VPro
             if (state is CallStateOutgoingCall)
             {
                 // Call goes directly to connected.
-                ((CallStateOutgoingCall)state).AnswerCall();
+                state.AnswerCall();
             }            
         }
         public override void PstnPhoneCallStateChangeCallback(ICallState state)
