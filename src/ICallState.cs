@@ -1,7 +1,7 @@
 namespace Norsafen.DeviceEmulator
 {
     /// <summary>
-    /// The bool results are presumably whether the call state accepted the transition. CallID
+    /// The bool results say whether the call state accepted the transition. CallID
     /// identifies the current call.
     /// </summary>
     internal interface ICallState

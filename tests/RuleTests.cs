@@ -7,7 +7,7 @@ using Xunit;
 namespace Norsafen.DeviceEmulator.Tests
 {
     /// <summary>
-    /// The rules that the jobs rest on: call and headset state transitions and their refusals,
+    /// The rules that the window and the pipes rest on: call and headset state transitions and their refusals,
     /// and the pipe messages and ends.
     /// </summary>
     public class RuleTests

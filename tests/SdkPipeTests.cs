@@ -9,7 +9,7 @@ using Type = Norsafen.Utility.BasePipeMessage.PipeMessageType;
 namespace Norsafen.DeviceEmulator.Tests
 {
     /// <summary>
-    /// The pipe jobs, with the test as the SDK's end of each pipe.
+    /// What the emulator does over its pipes, with the test as the SDK's end of each pipe.
     /// </summary>
     public class SdkPipeTests
     {

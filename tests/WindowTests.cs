@@ -9,7 +9,7 @@ using Xunit;
 namespace Norsafen.DeviceEmulator.Tests
 {
     /// <summary>
-    /// The window's jobs, each in a program started for it.
+    /// What the window does, each test in a program started for it.
     /// </summary>
     public class WindowTests
     {
