@@ -7,8 +7,8 @@ using Xunit;
 namespace Norsafen.DeviceEmulator.Tests
 {
     /// <summary>
-    /// The rules that the window and the pipes rest on: call and headset state transitions and their refusals,
-    /// and the pipe messages and ends.
+    /// The rules that the window and the pipes rest on: call and headset state transitions and
+    /// their refusals, and the pipe messages and ends.
     /// </summary>
     public class RuleTests
     {
